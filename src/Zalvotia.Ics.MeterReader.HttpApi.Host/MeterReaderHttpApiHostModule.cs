@@ -1,0 +1,6 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.MeterReader;
+
+[DependsOn(typeof(MeterReaderHttpApiModule))]
+public class MeterReaderHttpApiHostModule : AbpModule;
